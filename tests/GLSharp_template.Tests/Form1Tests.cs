@@ -16,25 +16,25 @@ namespace GLSharp_template.Tests
 		/// Where the start camera (at 0, 200, 0 looking at the origin, Z up, 60 degrees high) puts
 		/// a world point in a view of the given size, counted from the lower left.
 		/// </summary>
-		static Point Project(double x, double y, double z, Size size)
+		internal static Point Project(double x, double y, double z, Size size)
 		{
 			double scale = size.Height / 2.0 / ((200 - y) * Math.Tan(Math.PI / 6));
 			return new Point((int)Math.Round(size.Width / 2.0 - x * scale), (int)Math.Round(size.Height / 2.0 + z * scale));
 		}
 
-		/// <summary>The front pendulum's elbow pin, whose near cap is at y = 25, for theta1 in degrees.</summary>
-		static Point Elbow(double theta1, Size size)
+		/// <summary>The elbow pin's near cap, for theta1 in degrees, of the pendulum at y (20 the front one).</summary>
+		internal static Point Elbow(double theta1, Size size, double y = 20)
 		{
 			double t = theta1 * Math.PI / 180;
-			return Project(-85 * Math.Sin(t), 25, -85 * Math.Cos(t), size);
+			return Project(-85 * Math.Sin(t), y + 5, -85 * Math.Cos(t), size);
 		}
 
-		static bool IsGold(int[] c)
+		internal static bool IsGold(int[] c)
 		{
 			return c[0] > 150 && c[1] > 120 && c[2] < 60;
 		}
 
-		static int Differing(byte[] a, byte[] b)
+		internal static int Differing(byte[] a, byte[] b)
 		{
 			return Enumerable.Range(0, a.Length / 4).Count(i => a[4 * i] != b[4 * i] || a[4 * i + 1] != b[4 * i + 1] || a[4 * i + 2] != b[4 * i + 2]);
 		}

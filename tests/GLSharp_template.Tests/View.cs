@@ -22,12 +22,22 @@ namespace GLSharp_template.Tests
 
 		public RenderingControl Control
 		{
-			get { return Form.Controls.Find("renderingControl", true).OfType<RenderingControl>().Single(); }
+			get { return Find<RenderingControl>("renderingControl"); }
 		}
 
 		public DoublePendulumScene Scene
 		{
 			get { return (DoublePendulumScene)Control.Scene; }
+		}
+
+		public T Find<T>(string name) where T : Control
+		{
+			return (T)Form.Controls.Find(name, true).Single();
+		}
+
+		public void Click(string button)
+		{
+			Find<Button>(button).PerformClick();
 		}
 
 		public static void Pump()
