@@ -4,8 +4,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using GLSharp;
-using GLSharp_template;
-using OpenTK.Graphics.OpenGL;
 
 namespace GLSharp_template.Tests
 {
