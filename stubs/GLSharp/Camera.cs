@@ -62,9 +62,8 @@ namespace GLSharp
 		/// <summary>Turns the position and the up direction about the center, around the view's right axis.</summary>
 		public void RotateV(float angle)
 		{
-			Vector3 right = Vector3.Cross(Vec(center) - Vec(position), Vec(up));
-			Turn(right, angle);
-			Set(up, Vector3.Transform(Vec(up), Quaternion.FromAxisAngle(Vector3.Normalize(right), -MathHelper.DegreesToRadians(angle * DegreesPerUnit))));
+			Quaternion turn = Turn(Vector3.Cross(Vec(center) - Vec(position), Vec(up)), angle);
+			Set(up, Vector3.Transform(Vec(up), turn));
 		}
 
 		/// <summary>Scales the distance from the center by factor.</summary>
@@ -89,10 +88,12 @@ namespace GLSharp
 			Set(center, Vec(center) + move);
 		}
 
-		private void Turn(Vector3 axis, float angle)
+		/// <summary>Turns the position about the center, around axis, and returns the turn.</summary>
+		private Quaternion Turn(Vector3 axis, float angle)
 		{
 			Quaternion q = Quaternion.FromAxisAngle(Vector3.Normalize(axis), -MathHelper.DegreesToRadians(angle * DegreesPerUnit));
 			Set(position, Vec(center) + Vector3.Transform(Vec(position) - Vec(center), q));
+			return q;
 		}
 
 		private static Vector3 Vec(float[] v)
