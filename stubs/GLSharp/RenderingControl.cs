@@ -59,9 +59,15 @@ namespace GLSharp
 			base.OnHandleDestroyed(e);
 		}
 
+		/// <summary>Whether the control has both a scene and its context.</summary>
+		private bool Attached
+		{
+			get { return scene != null && context != null; }
+		}
+
 		private void Attach()
 		{
-			if (scene == null || context == null) return;
+			if (!Attached) return;
 			context.MakeCurrent();
 			scene.Attach(this, context);
 			Invalidate();
@@ -69,7 +75,7 @@ namespace GLSharp
 
 		private void Release()
 		{
-			if (scene == null || context == null) return;
+			if (!Attached) return;
 			context.MakeCurrent();
 			scene.Release();
 		}
@@ -80,7 +86,7 @@ namespace GLSharp
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			if (scene == null || context == null) return;
+			if (!Attached) return;
 			context.MakeCurrent();
 			scene.Render();
 			context.SwapBuffers();
@@ -90,7 +96,7 @@ namespace GLSharp
 		protected override void OnClientSizeChanged(EventArgs e)
 		{
 			base.OnClientSizeChanged(e);
-			if (scene == null || context == null) return;
+			if (!Attached) return;
 			context.Update();
 			context.MakeCurrent();
 			scene.OnClientSizeChanged();
@@ -100,13 +106,13 @@ namespace GLSharp
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			base.OnMouseDown(e);
-			if (scene != null && context != null) scene.OnMouseDown(e);
+			if (Attached) scene.OnMouseDown(e);
 		}
 
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
 			base.OnMouseMove(e);
-			if (scene != null && context != null) scene.OnMouseMove(e);
+			if (Attached) scene.OnMouseMove(e);
 		}
 	}
 }
