@@ -151,8 +151,9 @@ namespace GLSharp_template
             drawIDisc2.EndList();
 
 
-            // The compiled lists already hold the geometry, so this quadric is no longer needed.
+            // The compiled lists already hold the geometry, so these quadrics are no longer needed.
             qobj1.Delete();
+            qobj2.Delete();
         }
 
         /// <summary>
@@ -268,15 +269,14 @@ namespace GLSharp_template
             OpenGLObjects.GLObject.DrawSolidBox(this.width, this.thick, l2);
             GL.PopMatrix();
 
-            Mat1.Dispose();
-            Mat2.Dispose();
-            Mat3.Dispose();
-
             GL.PopMatrix();
         }
 
         public void DelateCallLists()
         {
+            Mat1.Dispose();
+            Mat2.Dispose();
+            Mat3.Dispose();
             drawCylinder1.Dispose();
             drawCylinder2.Dispose();
             drawDisc1.Dispose();

@@ -204,7 +204,7 @@ namespace GLSharp_template
 			textMat.Apply();
 			// Without GL_ARB_window_pos, the matrices are reset to identity so raster position
 			// (-1,-1) is the lower-left corner, and an empty bitmap with offset 10,60 moves the
-			// raster position to place the text.
+			// raster position to place the text; the projection is then set again for the next frame.
 			if (Context.SupportsExtension("GL_ARB_window_pos"))
 			{
 				GL.WindowPos2(10.0f, 10.0f);
@@ -217,6 +217,7 @@ namespace GLSharp_template
 				GL.LoadIdentity();
 				GL.RasterPos2(-1.0f, -1.0f);
 				GL.Bitmap(0, 0, 0.0f, 0.0f, 10, 60, (byte[])null);
+				SetProjection();
 			}
 
 			frameCount++;

@@ -151,7 +151,7 @@ namespace GLSharp
 
 	/// <summary>
 	/// A surface colour with its opacity. It holds no OpenGL object, so it can be made before a
-	/// context exists and still be applied after Dispose.
+	/// context exists.
 	/// </summary>
 	public class Material : IDisposable
 	{

@@ -56,6 +56,11 @@ namespace GLSharp_template.Tests
 				Point arm = Project(-42.5 * 0.5, 22, 73.6 * 0.5, size);
 				int[] c = view.Pixel(shot, arm.X, arm.Y);
 				Assert.True(c[0] > 120 && c[0] == c[1] && c[1] == c[2], string.Join(",", c));
+				// On a driver without GL_ARB_window_pos, later frames keep the camera's projection.
+				typeof(Context).GetField("extensions", BindingFlags.NonPublic | BindingFlags.Instance)
+					.SetValue(view.Scene.Context, new System.Collections.Generic.HashSet<string>());
+				view.Shot();
+				Assert.True(IsGold(view.Pixel(view.Shot(), size.Width / 2, size.Height / 2)));
 			}
 		}
 
