@@ -217,7 +217,7 @@ namespace GLSharp_template
 				GL.LoadIdentity();
 				GL.RasterPos2(-1.0f, -1.0f);
 				GL.Bitmap(0, 0, 0.0f, 0.0f, 10, 60, (byte[])null);
-				SetProjection();
+				cam.ApplyProjection();
 			}
 
 			frameCount++;
