@@ -103,16 +103,16 @@ namespace GLSharp_template
             /// 物体作成
             /// ----------------------------
             QuadricObject qobj1 = new QuadricObject();
-            qobj1.DrawStyle = (QuadricDrawStyle)System.Convert.ToInt32(QuadricDrawStyle.Fill);
-            qobj1.Normal = (QuadricNormal)System.Convert.ToInt32(QuadricNormal.Smooth);
+            qobj1.DrawStyle = QuadricDrawStyle.Fill;
+            qobj1.Normal = QuadricNormal.Smooth;
             qobj1.GenTextureCoord = true;
             QuadricObject qobj2 = new QuadricObject();
-            qobj2.DrawStyle = (QuadricDrawStyle)System.Convert.ToInt32(QuadricDrawStyle.Fill);
-            qobj2.Normal = (QuadricNormal)System.Convert.ToInt32(QuadricNormal.Smooth);
+            qobj2.DrawStyle = QuadricDrawStyle.Fill;
+            qobj2.Normal = QuadricNormal.Smooth;
             qobj2.GenTextureCoord = true;
             // Inside orientation flips the normals, so discs built from qobj2 face the opposite
             // way to those from qobj1 and are lit as the near end cap of each pin.
-            qobj2.Orientation = (QuadricOrientation)System.Convert.ToInt32(QuadricOrientation.Inside);
+            qobj2.Orientation = QuadricOrientation.Inside;
 
             Disc disc1 = new Disc(qobj1, 0, this.Pin1Radius, 24, 24);
             drawDisc1 = new DisplayList("DiscDraw");
@@ -231,11 +231,11 @@ namespace GLSharp_template
             GL.PushMatrix();
             // Arm 1 is two plates at +thick and -thick, leaving arm 2, drawn at y = 0, between
             // them.
-            GL.Translate(0.0, (double)thick, 0.0);
+            GL.Translate(0.0, thick, 0.0);
             OpenGLObjects.GLObject.DrawSolidBox(this.width, this.thick, l1);
             GL.PopMatrix();
             GL.PushMatrix();
-            GL.Translate(0.0, (double)(-thick), 0.0);
+            GL.Translate(0.0, -thick, 0.0);
             OpenGLObjects.GLObject.DrawSolidBox(this.width, this.thick, l1);
             GL.PopMatrix();
 

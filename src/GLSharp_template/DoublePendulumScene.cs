@@ -53,7 +53,7 @@ namespace GLSharp_template
 			textFont = new BitmapGlyphFont(new Font(RenderingControl.Font.FontFamily, 12.0f), AntiAliasFormat.AA4, Color.White);
 
 			///背景色の初期化
-			GL.ClearColor((float)BackColor.R / 255.0f, (float)BackColor.G / 255.0f, (float)BackColor.B / 255.0f, 0f);
+			GL.ClearColor(BackColor.R / 255.0f, BackColor.G / 255.0f, BackColor.B / 255.0f, 0f);
 
 			// デプスバッファ
 			GL.Enable(EnableCap.DepthTest);
@@ -133,7 +133,7 @@ namespace GLSharp_template
 		protected override void RenderScene()
 		{
 			// Clear buffers.
-			GL.ClearColor((float)BackColor.R / 255.0f, (float)BackColor.G / 255.0f, (float)BackColor.B / 255.0f, 0f);
+			GL.ClearColor(BackColor.R / 255.0f, BackColor.G / 255.0f, BackColor.B / 255.0f, 0f);
 			GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
 			GL.MatrixMode(MatrixMode.Modelview);
 			GL.LoadIdentity();
