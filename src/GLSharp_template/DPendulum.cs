@@ -272,7 +272,7 @@ namespace GLSharp_template
             GL.PopMatrix();
         }
 
-        public void DelateCallLists()
+        public void DeleteCallLists()
         {
             Mat1.Dispose();
             Mat2.Dispose();

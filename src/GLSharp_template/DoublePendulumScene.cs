@@ -97,7 +97,7 @@ namespace GLSharp_template
 			for (int i = 0; i < DPens.Length; i++)
 			{
 				// The display lists are released while the GL context still belongs to this scene.
-				DPens[i].DelateCallLists();
+				DPens[i].DeleteCallLists();
 			}
 		}
 
