@@ -233,8 +233,6 @@ namespace GLSharp_template
 
 				if (IsIndicateFPS)
 				{
-					Font font = textFont.font;
-					float lineHeight = font.Height;
 					glyphDict.DrawText("FPS " + fps.ToString("0.0"), textFont);
 				}
 			}

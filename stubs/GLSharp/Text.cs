@@ -14,7 +14,7 @@ namespace GLSharp
 
 	public class BitmapGlyphFont
 	{
-		public Font font;
+		internal readonly Font font;
 		internal readonly Color Color;
 
 		/// <summary>Glyphs are always drawn anti-aliased.</summary>
