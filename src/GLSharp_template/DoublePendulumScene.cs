@@ -174,7 +174,7 @@ namespace GLSharp_template
 							DPens[i].step(0);
 						}
 					}
-					// FrameCounter stops at 100 and is not read by the code shown here.
+					// FrameCounter stops at 100 and is read nowhere else.
 					if (FrameCounter < 100) FrameCounter++;
 				}
 			}
