@@ -307,36 +307,36 @@ namespace GLSharp_template
         {
 	        /// 1次目
             double[] k1 = new double[4];
-            double[] l1l = new double[4];
-	        double[] m1m = new double[4];
-	        double[] n1 = new double[4];
+            double[] k2 = new double[4];
+	        double[] k3 = new double[4];
+	        double[] k4 = new double[4];
 
 	        k1[0] = dt * FuncTheta1(t, theta1, theta2, l1, l2, v1, v2, m1, m2);
 	        k1[1] = dt * FuncTheta2(t, theta1, theta2, l1, l2, v1, v2, m1, m2);
 	        k1[2] = dt * FuncV1(t, theta1, theta2, l1, l2, v1, v2, m1, m2);
 	        k1[3] = dt * FuncV2(t, theta1, theta2, l1, l2, v1, v2, m1, m2);
 
-	        l1l[0] = dt * FuncTheta1(t + dt / 2.0, theta1 + k1[0] / 2.0, theta2 + k1[1] / 2.0, l1, l2, v1 + k1[2] / 2.0, v2 + k1[3] / 2.0, m1, m2);
-            l1l[1] = dt * FuncTheta2(t + dt / 2.0, theta1 + k1[0] / 2.0, theta2 + k1[1] / 2.0, l1, l2, v1 + k1[2] / 2.0, v2 + k1[3] / 2.0, m1, m2);
-	        l1l[2] = dt * FuncV1(t + dt / 2.0, theta1 + k1[0] / 2.0, theta2 + k1[1] / 2.0, l1, l2, v1 + k1[2] / 2.0, v2 + k1[3] / 2.0, m1, m2);
-	        l1l[3] = dt * FuncV2(t + dt / 2.0, theta1 + k1[0] / 2.0, theta2 + k1[1] / 2.0, l1, l2, v1 + k1[2] / 2.0, v2 + k1[3] / 2.0, m1, m2);
+	        k2[0] = dt * FuncTheta1(t + dt / 2.0, theta1 + k1[0] / 2.0, theta2 + k1[1] / 2.0, l1, l2, v1 + k1[2] / 2.0, v2 + k1[3] / 2.0, m1, m2);
+            k2[1] = dt * FuncTheta2(t + dt / 2.0, theta1 + k1[0] / 2.0, theta2 + k1[1] / 2.0, l1, l2, v1 + k1[2] / 2.0, v2 + k1[3] / 2.0, m1, m2);
+	        k2[2] = dt * FuncV1(t + dt / 2.0, theta1 + k1[0] / 2.0, theta2 + k1[1] / 2.0, l1, l2, v1 + k1[2] / 2.0, v2 + k1[3] / 2.0, m1, m2);
+	        k2[3] = dt * FuncV2(t + dt / 2.0, theta1 + k1[0] / 2.0, theta2 + k1[1] / 2.0, l1, l2, v1 + k1[2] / 2.0, v2 + k1[3] / 2.0, m1, m2);
 
-	        m1m[0] = dt * FuncTheta1(t + dt / 2, theta1 + k1[0] * (RO2 - 1) / 2.0 + l1l[0] * (2 - RO2) / 2.0, theta2 + k1[1] * (RO2 - 1) / 2.0 + l1l[1] * (2 - RO2) / 2.0, l1, l2, v1 + k1[2] * (RO2 - 1) / 2.0 + l1l[2] * (2 - RO2) / 2.0, v2 + k1[3] * (RO2 - 1) / 2.0 + l1l[3] * (2 - RO2) / 2.0, m1, m2);
-	        m1m[1] = dt * FuncTheta2(t + dt / 2, theta1 + k1[0] * (RO2 - 1) / 2.0 + l1l[0] * (2 - RO2) / 2.0, theta2 + k1[1] * (RO2 - 1) / 2.0 + l1l[1] * (2 - RO2) / 2.0, l1, l2, v1 + k1[2] * (RO2 - 1) / 2.0 + l1l[2] * (2 - RO2) / 2.0, v2 + k1[3] * (RO2 - 1) / 2.0 + l1l[3] * (2 - RO2) / 2.0, m1, m2);
-	        m1m[2] = dt * FuncV1(t + dt / 2, theta1 + k1[0] * (RO2 - 1) / 2.0 + l1l[0] * (2 - RO2) / 2.0, theta2 + k1[1] * (RO2 - 1) / 2.0 + l1l[1] * (2 - RO2) / 2.0, l1, l2, v1 + k1[2] * (RO2 - 1) / 2.0 + l1l[2] * (2 - RO2) / 2.0, v2 + k1[3] * (RO2 - 1) / 2.0 + l1l[3] * (2 - RO2) / 2.0, m1, m2);
-            m1m[3] = dt * FuncV2(t + dt / 2, theta1 + k1[0] * (RO2 - 1) / 2.0 + l1l[0] * (2 - RO2) / 2.0, theta2 + k1[1] * (RO2 - 1) / 2.0 + l1l[1] * (2 - RO2) / 2.0, l1, l2, v1 + k1[2] * (RO2 - 1) / 2.0 + l1l[2] * (2 - RO2) / 2.0, v2 + k1[3] * (RO2 - 1) / 2.0 + l1l[3] * (2 - RO2) / 2.0, m1, m2);
+	        k3[0] = dt * FuncTheta1(t + dt / 2, theta1 + k1[0] * (RO2 - 1) / 2.0 + k2[0] * (2 - RO2) / 2.0, theta2 + k1[1] * (RO2 - 1) / 2.0 + k2[1] * (2 - RO2) / 2.0, l1, l2, v1 + k1[2] * (RO2 - 1) / 2.0 + k2[2] * (2 - RO2) / 2.0, v2 + k1[3] * (RO2 - 1) / 2.0 + k2[3] * (2 - RO2) / 2.0, m1, m2);
+	        k3[1] = dt * FuncTheta2(t + dt / 2, theta1 + k1[0] * (RO2 - 1) / 2.0 + k2[0] * (2 - RO2) / 2.0, theta2 + k1[1] * (RO2 - 1) / 2.0 + k2[1] * (2 - RO2) / 2.0, l1, l2, v1 + k1[2] * (RO2 - 1) / 2.0 + k2[2] * (2 - RO2) / 2.0, v2 + k1[3] * (RO2 - 1) / 2.0 + k2[3] * (2 - RO2) / 2.0, m1, m2);
+	        k3[2] = dt * FuncV1(t + dt / 2, theta1 + k1[0] * (RO2 - 1) / 2.0 + k2[0] * (2 - RO2) / 2.0, theta2 + k1[1] * (RO2 - 1) / 2.0 + k2[1] * (2 - RO2) / 2.0, l1, l2, v1 + k1[2] * (RO2 - 1) / 2.0 + k2[2] * (2 - RO2) / 2.0, v2 + k1[3] * (RO2 - 1) / 2.0 + k2[3] * (2 - RO2) / 2.0, m1, m2);
+            k3[3] = dt * FuncV2(t + dt / 2, theta1 + k1[0] * (RO2 - 1) / 2.0 + k2[0] * (2 - RO2) / 2.0, theta2 + k1[1] * (RO2 - 1) / 2.0 + k2[1] * (2 - RO2) / 2.0, l1, l2, v1 + k1[2] * (RO2 - 1) / 2.0 + k2[2] * (2 - RO2) / 2.0, v2 + k1[3] * (RO2 - 1) / 2.0 + k2[3] * (2 - RO2) / 2.0, m1, m2);
 
-	        n1[0] = dt * FuncTheta1(t + dt / 2, theta1 - l1l[0] * RO2 / 2.0 + m1m[0] * (2 + RO2) / 2.0, theta2 - l1l[1] * RO2 / 2.0 + m1m[1] * (2 + RO2) / 2.0, l1, l2, v1 - l1l[2] * RO2 / 2.0 + m1m[2] * (2 + RO2) / 2.0, v2 - l1l[3] * RO2 / 2.0 + m1m[3] * (2 + RO2) / 2.0, m1, m2);
-	        n1[1] = dt * FuncTheta2(t + dt / 2, theta1 - l1l[0] * RO2 / 2.0 + m1m[0] * (2 + RO2) / 2.0, theta2 - l1l[1] * RO2 / 2.0 + m1m[1] * (2 + RO2) / 2.0, l1, l2, v1 - l1l[2] * RO2 / 2.0 + m1m[2] * (2 + RO2) / 2.0, v2 - l1l[3] * RO2 / 2.0 + m1m[3] * (2 + RO2) / 2.0, m1, m2);
-	        n1[2] = dt * FuncV1(t + dt / 2, theta1 - l1l[0] * RO2 / 2.0 + m1m[0] * (2 + RO2) / 2.0, theta2 - l1l[1] * RO2 / 2.0 + m1m[1] * (2 + RO2) / 2.0, l1, l2, v1 - l1l[2] * RO2 / 2.0 + m1m[2] * (2 + RO2) / 2.0, v2 - l1l[3] * RO2 / 2.0 + m1m[3] * (2 + RO2) / 2.0, m1, m2);
-            n1[3] = dt * FuncV2(t + dt / 2, theta1 - l1l[0] * RO2 / 2.0 + m1m[0] * (2 + RO2) / 2.0, theta2 - l1l[1] * RO2 / 2.0 + m1m[1] * (2 + RO2) / 2.0, l1, l2, v1 - l1l[2] * RO2 / 2.0 + m1m[2] * (2 + RO2) / 2.0, v2 - l1l[3] * RO2 / 2.0 + m1m[3] * (2 + RO2) / 2.0, m1, m2);
+	        k4[0] = dt * FuncTheta1(t + dt / 2, theta1 - k2[0] * RO2 / 2.0 + k3[0] * (2 + RO2) / 2.0, theta2 - k2[1] * RO2 / 2.0 + k3[1] * (2 + RO2) / 2.0, l1, l2, v1 - k2[2] * RO2 / 2.0 + k3[2] * (2 + RO2) / 2.0, v2 - k2[3] * RO2 / 2.0 + k3[3] * (2 + RO2) / 2.0, m1, m2);
+	        k4[1] = dt * FuncTheta2(t + dt / 2, theta1 - k2[0] * RO2 / 2.0 + k3[0] * (2 + RO2) / 2.0, theta2 - k2[1] * RO2 / 2.0 + k3[1] * (2 + RO2) / 2.0, l1, l2, v1 - k2[2] * RO2 / 2.0 + k3[2] * (2 + RO2) / 2.0, v2 - k2[3] * RO2 / 2.0 + k3[3] * (2 + RO2) / 2.0, m1, m2);
+	        k4[2] = dt * FuncV1(t + dt / 2, theta1 - k2[0] * RO2 / 2.0 + k3[0] * (2 + RO2) / 2.0, theta2 - k2[1] * RO2 / 2.0 + k3[1] * (2 + RO2) / 2.0, l1, l2, v1 - k2[2] * RO2 / 2.0 + k3[2] * (2 + RO2) / 2.0, v2 - k2[3] * RO2 / 2.0 + k3[3] * (2 + RO2) / 2.0, m1, m2);
+            k4[3] = dt * FuncV2(t + dt / 2, theta1 - k2[0] * RO2 / 2.0 + k3[0] * (2 + RO2) / 2.0, theta2 - k2[1] * RO2 / 2.0 + k3[1] * (2 + RO2) / 2.0, l1, l2, v1 - k2[2] * RO2 / 2.0 + k3[2] * (2 + RO2) / 2.0, v2 - k2[3] * RO2 / 2.0 + k3[3] * (2 + RO2) / 2.0, m1, m2);
 
 	        // Weights 1 + (2 - √2) + (2 + √2) + 1 sum to 6, so dividing by 6 gives a weighted
 	        // average of the four increments.
-	        theta1 = theta1 + (k1[0] + (2 - RO2) * l1l[0] + (2 + RO2) * m1m[0] + n1[0]) / 6.0;
-	        theta2 = theta2 + (k1[1] + (2 - RO2) * l1l[1] + (2 + RO2) * m1m[1] + n1[1]) / 6.0;
-	        v1 = v1 + (k1[2] + (2 - RO2) * l1l[2] + (2 + RO2) * m1m[2] + n1[2]) / 6.0;
-	        v2 = v2 + (k1[3] + (2 - RO2) * l1l[3] + (2 + RO2) * m1m[3] + n1[3]) / 6.0;
+	        theta1 = theta1 + (k1[0] + (2 - RO2) * k2[0] + (2 + RO2) * k3[0] + k4[0]) / 6.0;
+	        theta2 = theta2 + (k1[1] + (2 - RO2) * k2[1] + (2 + RO2) * k3[1] + k4[1]) / 6.0;
+	        v1 = v1 + (k1[2] + (2 - RO2) * k2[2] + (2 + RO2) * k3[2] + k4[2]) / 6.0;
+	        v2 = v2 + (k1[3] + (2 - RO2) * k2[3] + (2 + RO2) * k3[3] + k4[3]) / 6.0;
         }
 
         /// <summary>
